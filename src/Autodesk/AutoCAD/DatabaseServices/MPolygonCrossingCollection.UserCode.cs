@@ -127,13 +127,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         /// <summary>
-        /// Returns null, so callers cannot lock on this collection through ICollection.SyncRoot.
+        /// Returns the collection itself, so callers can lock on it through ICollection.SyncRoot.
         /// </summary>
         public object SyncRoot
         {
             get
             {
-                return null;
+                return this;
             }
         }
 
