@@ -126,8 +126,9 @@ namespace Autodesk.AutoCAD._internal
         {
             for (int i = 0; i < array->length(); i++)
             {
-                im_DeleteData(array->at(i));
-                delete(array->at(i));
+                AcDbMPolygonCrossing* crossing = array->at(i);
+                im_DeleteData(crossing);
+                delete(crossing);
             }
             array->removeAll();
         }
