@@ -100,7 +100,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             get
             {
-                return (MPolygonCrossing) this[index];
+                return this[index];
             }
             set
             {
