@@ -1,6 +1,4 @@
 using System;
-using System.Collections;
-using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD._internal;
 
 internal partial class MPolygonCrossingEnumerator
